@@ -30,6 +30,7 @@ namespace Nokia_QWERTY_Keyboard_Editor
         private KeyboardFileType kbType;
         private KeyaboardLayout layout;
         private ResourceManager resman = new ResourceManager(typeof(MainForm));
+        private static readonly string PLUGINS_DIR = Path.Combine("resource", "plugins") + Path.DirectorySeparatorChar;
         private string folderpath;
 
         private List<Button> buttons;
@@ -50,14 +51,14 @@ namespace Nokia_QWERTY_Keyboard_Editor
 
             buttons = new List<Button>();
 
-            InitWithCommandLine();
-
             if (Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName != "en" &&
                 Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName != "ru" &&
                 Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName != "uk")
             {
                 englishToolStripMenuItem_Click(this, new EventArgs());
             }
+
+            InitWithCommandLine();
         }
 
         #region Initialization
@@ -137,7 +138,7 @@ namespace Nokia_QWERTY_Keyboard_Editor
 
         private void InitWithFolder(string path)
         {
-            if (!ScanFoldersForFile(path + "\\")) return;
+            if (!ScanFoldersForFile(path + Path.DirectorySeparatorChar)) return;
 
             var directory = new DirectoryInfo(folderpath);
             codes = new List<int>();
@@ -208,13 +209,13 @@ namespace Nokia_QWERTY_Keyboard_Editor
                 return true;
             }
 
-            if (Directory.Exists(path + "\\resource\\plugins\\"))
+            if (Directory.Exists(path + PLUGINS_DIR))
             {
-                if (new DirectoryInfo(path + "\\resource\\plugins\\").GetFiles(VKB_FILE, SearchOption.TopDirectoryOnly).Length > 0 ||
-                    new DirectoryInfo(path + "\\resource\\plugins\\").GetFiles(SSQ_FILE, SearchOption.TopDirectoryOnly).Length > 0 ||
-                    new DirectoryInfo(path + "\\resource\\plugins\\").GetFiles(CN_FILE, SearchOption.TopDirectoryOnly).Length > 0)
+                if (new DirectoryInfo(path + PLUGINS_DIR).GetFiles(VKB_FILE, SearchOption.TopDirectoryOnly).Length > 0 ||
+                    new DirectoryInfo(path + PLUGINS_DIR).GetFiles(SSQ_FILE, SearchOption.TopDirectoryOnly).Length > 0 ||
+                    new DirectoryInfo(path + PLUGINS_DIR).GetFiles(CN_FILE, SearchOption.TopDirectoryOnly).Length > 0)
                 {
-                    folderpath = path + "\\resource\\plugins\\";
+                    folderpath = path + PLUGINS_DIR;
                     return true;
                 }
             }
@@ -340,10 +341,10 @@ namespace Nokia_QWERTY_Keyboard_Editor
         private void ApplyChangesToTheKeyboardFile(string filename)
         {
             int i = 0;
-            layout.Layers.Sort();
+            var layers = layout.Layers.OrderBy(l => l).ToList();
             foreach (int p in layout.LayersPosition)
             {
-                var symbols = layout.Layers[i].Symbols.Where(s => s.IsEdited);
+                var symbols = layers[i].Symbols.Where(s => s.IsEdited);
                 for (int j = 0; j < symbols.Count(); j++)
                 {
                     var bytes = Encoding.Unicode.GetBytes(symbols.ElementAt(j).Char);
@@ -514,7 +515,7 @@ namespace Nokia_QWERTY_Keyboard_Editor
 
         private void GetChanges(int i)
         {
-            if (!String.IsNullOrEmpty(buttons[0].Text))
+            if (!String.IsNullOrEmpty(buttons[i].Text))
                 layout.Layers[currentLayer].Symbols[i] = new Symbol(layout.Layers[currentLayer].Symbols[i], buttons[i].Text);
         }
 

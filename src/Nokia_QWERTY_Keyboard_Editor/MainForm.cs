@@ -164,6 +164,7 @@ namespace Nokia_QWERTY_Keyboard_Editor
         private void AddLanguageToMenu(string fileName, string tag)
         {
             string code = Regex.Match(fileName, @"[r_](\d{2,3})").Groups[1].Value;
+            if (String.IsNullOrEmpty(code)) return; // no language code, as in peninputvkbcn.rsc
             int codeInt = Convert.ToInt32(code);
             codes.Add(codeInt);
             tags.Add(tag);
@@ -544,8 +545,11 @@ namespace Nokia_QWERTY_Keyboard_Editor
                     }
                     else
                     {
+                        Button b = buttons[layout.Layers[currentLayer].Length];
                         buttons.RemoveAt(layout.Layers[currentLayer].Length);
                         langSmallKeyboard.Controls.RemoveAt(layout.Layers[currentLayer].Length + 1); // skip "keyboardPlaceholderLabel" control
+                        b.Font.Dispose();
+                        b.Dispose();
                     }
                 }
                 prevKeyboardLength = layout.Layers[currentLayer].Length;
@@ -588,10 +592,11 @@ namespace Nokia_QWERTY_Keyboard_Editor
                 Button b = sender as Button;
                 int n = int.Parse(Regex.Match(b.Name, @"Button(\d+)").Groups[1].Value) - 1;
 
-                new EditSymbol(b.Text, new Action<string>(s =>
+                using (var editSymbol = new EditSymbol(b.Text, new Action<string>(s =>
                 {
                     b.Text = s;
-                })).ShowDialog();
+                })))
+                    editSymbol.ShowDialog();
 
                 GetChanges(n);
             }
@@ -729,10 +734,12 @@ namespace Nokia_QWERTY_Keyboard_Editor
             if (codes != null)
             {
                 int index = languageSelectorMenu.SelectedIndex;
+                languageSelectorMenu.SelectedIndexChanged -= languageSelectorMenu_SelectedIndexChanged;
                 languageSelectorMenu.Items.Clear();
                 for (int i = 0; i < codes.Count; i++)
                     languageSelectorMenu.Items.Add(codeToStrEn[codes[i]] + tags[i]);
                 languageSelectorMenu.SelectedIndex = index;
+                languageSelectorMenu.SelectedIndexChanged += languageSelectorMenu_SelectedIndexChanged;
             }
         }
 
@@ -744,10 +751,12 @@ namespace Nokia_QWERTY_Keyboard_Editor
             if (codes != null)
             {
                 int index = languageSelectorMenu.SelectedIndex;
+                languageSelectorMenu.SelectedIndexChanged -= languageSelectorMenu_SelectedIndexChanged;
                 languageSelectorMenu.Items.Clear();
                 for (int i = 0; i < codes.Count; i++)
                     languageSelectorMenu.Items.Add(codeToStrRu[codes[i]] + tags[i]);
                 languageSelectorMenu.SelectedIndex = index;
+                languageSelectorMenu.SelectedIndexChanged += languageSelectorMenu_SelectedIndexChanged;
             }
         }
 
@@ -768,10 +777,12 @@ namespace Nokia_QWERTY_Keyboard_Editor
             if (codes != null)
             {
                 int index = languageSelectorMenu.SelectedIndex;
+                languageSelectorMenu.SelectedIndexChanged -= languageSelectorMenu_SelectedIndexChanged;
                 languageSelectorMenu.Items.Clear();
                 for (int i = 0; i < codes.Count; i++)
                     languageSelectorMenu.Items.Add(codeToStrRu[codes[i]] + tags[i]);
                 languageSelectorMenu.SelectedIndex = index;
+                languageSelectorMenu.SelectedIndexChanged += languageSelectorMenu_SelectedIndexChanged;
             }
         }
 

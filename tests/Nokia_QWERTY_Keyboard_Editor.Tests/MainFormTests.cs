@@ -98,6 +98,7 @@ namespace Nokia_QWERTY_Keyboard_Editor.Tests
             Write(plugins, "peninputvkbwindowconfiginfo_16.rsc", Build(16, false, Six));
             Write(plugins, "peninputssqwinconfiginfo_01.rsc", Build(1, false, Six));
             Write(plugins, "peninputvkbcn.r31", Build(31, false, Shift, Letters));
+            Write(plugins, "peninputvkbcn.rsc", Build(31, false, Digits)); // the default file, of no language
             var form = NewForm();
 
             foreach (var path in new[] { plugins, folder })
@@ -193,6 +194,7 @@ namespace Nokia_QWERTY_Keyboard_Editor.Tests
             Call(form, "InitWithFolder", folder);
             var selector = Get<ToolStripComboBox>(form, "languageSelectorMenu");
             selector.SelectedIndex = 1;
+            EditKey(form, 0, "ж");
 
             foreach (var step in new[]
             {
@@ -207,6 +209,7 @@ namespace Nokia_QWERTY_Keyboard_Editor.Tests
                 Assert.Equal(step.Radio, Get<RadioButton>(form, "numbersBigRadio").Text);
                 Assert.Equal(1, selector.SelectedIndex);
                 Assert.Equal(step.Selected, selector.SelectedItem);
+                Assert.Equal("ж", Keys(form)[0]);
             }
         }
     }

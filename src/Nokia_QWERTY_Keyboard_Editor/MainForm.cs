@@ -28,7 +28,7 @@ namespace Nokia_QWERTY_Keyboard_Editor
         private const string CN_REGEX = @"peninputvkbcn\.r\d{2,3}";
 
         private KeyboardFileType kbType;
-        private KeyaboardLayout layout;
+        private KeyboardLayout layout;
         private ResourceManager resman = new ResourceManager(typeof(MainForm));
         private static readonly string PLUGINS_DIR = Path.Combine("resource", "plugins") + Path.DirectorySeparatorChar;
         private string folderpath;
@@ -125,12 +125,12 @@ namespace Nokia_QWERTY_Keyboard_Editor
             GetKeyboardFileType(path);
 
             isLoad = false;
-            layout = new KeyaboardLayout();
+            layout = new KeyboardLayout();
             layout.LayersPosition = new List<int>();
             layout.Layers = new List<Layer>();
             layout.Filepath = path;
 
-            PrepaireKeyboardFile();
+            PrepareKeyboardFile();
             keyboardPlaceholderLabel.Visible = false;
 
             saveToolStripMenuItem.Enabled = true;
@@ -253,7 +253,7 @@ namespace Nokia_QWERTY_Keyboard_Editor
             }
         }
 
-        private struct KeyaboardLayout
+        private struct KeyboardLayout
         {
             public string Lang;
             public string LangCode;
@@ -275,7 +275,7 @@ namespace Nokia_QWERTY_Keyboard_Editor
 
         #region ProcessingKeyboardFile
 
-        private void PrepaireKeyboardFile()
+        private void PrepareKeyboardFile()
         {
             layout.Data = File.ReadAllBytes(layout.Filepath);
 

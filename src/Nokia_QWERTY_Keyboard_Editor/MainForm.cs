@@ -227,9 +227,9 @@ namespace Nokia_QWERTY_Keyboard_Editor
         
         private void LoadLangDictionary()
         {
-            string line = string.Empty;
+            string line;
 
-            using (var sr = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(this.GetType(), "Resources.LangEN.txt")))
+            using (var sr = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(GetType(), "Resources.LangEN.txt")))
             {
                 codeToStrEn = new Dictionary<int, string>();
                 while ((line = sr.ReadLine()) != null)
@@ -240,7 +240,7 @@ namespace Nokia_QWERTY_Keyboard_Editor
                     codeToStrEn[code] = arg[1];
                 }
             }
-            using (var sr = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(this.GetType(), "Resources.LangRU.txt")))
+            using (var sr = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(GetType(), "Resources.LangRU.txt")))
             {
                 codeToStrRu = new Dictionary<int, string>();
                 while ((line = sr.ReadLine()) != null)
@@ -423,7 +423,7 @@ namespace Nokia_QWERTY_Keyboard_Editor
 
             public override string ToString()
             {
-                return string.Format("#{0} {1} ({2}x{3})", Index, (ID).ToString(), Width, Height);
+                return string.Format("#{0} {1} ({2}x{3})", Index, ID, Width, Height);
             }
 
             private Symbol[] ApplyNewSymbols(Symbol[] oldSyms, string[] newSyms)
@@ -563,16 +563,16 @@ namespace Nokia_QWERTY_Keyboard_Editor
                 {
                     for (int j = 0; j < width; j++)
                     {
-                        int k = i * width + j + 1;
-                        buttons[k - 1].Location = new Point(x + j * (32 + 3 * 2), y + i * (32 + 3 * 2));
-                        buttons[k - 1].Text = symbols[k - 1].Char;
+                        int k = i * width + j;
+                        buttons[k].Location = new Point(x + j * (32 + 3 * 2), y + i * (32 + 3 * 2));
+                        buttons[k].Text = symbols[k].Char;
                     }
                 }
             }
             else
             {
                 for (int i = 0; i < buttons.Count; i++)
-                    buttons[0 + i].Text = symbols[0 + i].Char;
+                    buttons[i].Text = symbols[i].Char;
             }
         }
 
@@ -592,10 +592,7 @@ namespace Nokia_QWERTY_Keyboard_Editor
                 Button b = sender as Button;
                 int n = int.Parse(Regex.Match(b.Name, @"Button(\d+)").Groups[1].Value) - 1;
 
-                using (var editSymbol = new EditSymbol(b.Text, new Action<string>(s =>
-                {
-                    b.Text = s;
-                })))
+                using (var editSymbol = new EditSymbol(b.Text, s => b.Text = s))
                     editSymbol.ShowDialog();
 
                 GetChanges(n);
@@ -704,7 +701,7 @@ namespace Nokia_QWERTY_Keyboard_Editor
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            (new About()).ShowDialog();
+            new About().ShowDialog();
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -715,12 +712,12 @@ namespace Nokia_QWERTY_Keyboard_Editor
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
-                InitWithFolder(this.folderBrowserDialog.SelectedPath);
+                InitWithFolder(folderBrowserDialog.SelectedPath);
         }
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            saveKeyboardFileDialog.FileName = System.IO.Path.GetFileName(layout.Filepath);
+            saveKeyboardFileDialog.FileName = Path.GetFileName(layout.Filepath);
 
             if (saveKeyboardFileDialog.ShowDialog() == DialogResult.OK)
                 ApplyChangesToTheKeyboardFile(saveKeyboardFileDialog.FileName);
